@@ -1,0 +1,48 @@
+using System;
+using System.IO;
+using ThermalHelper;
+using Xunit;
+
+// One class: the tests set the process-wide STUB_SERVICES and STUB_MONITORS.
+public class ThermalHelperTests
+{
+    readonly string services = Path.GetTempFileName(), monitors = Path.GetTempFileName();
+    readonly IThermalHelper helper = new ThermalHelper.ThermalHelper();
+
+    public ThermalHelperTests()
+    {
+        Environment.SetEnvironmentVariable("STUB_SERVICES", services);
+        Environment.SetEnvironmentVariable("STUB_MONITORS", monitors);
+    }
+
+    int Read(string service, string monitor = "2701131777 52")
+    {
+        File.WriteAllText(services, service);
+        File.WriteAllText(monitors, monitor);
+        return helper.GetTemperatureData();
+    }
+
+    [Fact]
+    public void ReadsTheTemperatureTimesTen()
+    {
+        Assert.Equal(520, Read("XTU3SERVICE Running"));
+    }
+
+    [Fact]
+    public void AsksAStoppedServiceToStartThenReads()
+    {
+        Assert.Equal(0, Read("XTU3SERVICE Stopped"));
+        Assert.Equal("XTU3SERVICE Running", File.ReadAllText(services).Trim());
+        Assert.Equal(520, helper.GetTemperatureData());
+    }
+
+    [Theory]
+    [InlineData("OTHER Running")]
+    [InlineData("XTU3SERVICE StartPending")]
+    [InlineData("XTU3SERVICE Paused")]
+    [InlineData("XTU3SERVICE Running", "1 52")]
+    public void ZeroWhenUnavailable(string service, string monitor = "2701131777 52")
+    {
+        Assert.Equal(0, Read(service, monitor));
+    }
+}
