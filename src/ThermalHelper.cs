@@ -34,10 +34,8 @@ namespace ThermalHelper
             }
 
             try {
-                // The reading is truncated to an int before scaling, so a value of 45.7 becomes
-                // 450, not 457.
-                var thermal = (int)this.ocLibrary.MonitoringLib.GetValue(2701131777u);
-                return thermal * 10;
+                var thermal = (int)(this.ocLibrary.MonitoringLib.GetValue(2701131777u) * 10);
+                return thermal;
             }
             catch (System.Exception)
             {
@@ -47,12 +45,11 @@ namespace ThermalHelper
         bool QueryXTUStatus()
         {
             var status = false;
+            this.XTU_SC = null;
             foreach (var item in ServiceController.GetServices())
             {
                 if (item.ServiceName == XTUSERVICE)
                 {
-                    // The field keeps the last match, and it stays set from earlier calls even
-                    // when a later scan finds nothing.
                     this.XTU_SC = item;                    
                 }
             }

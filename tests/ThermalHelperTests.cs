@@ -15,7 +15,7 @@ public class ThermalHelperTests
         Environment.SetEnvironmentVariable("STUB_MONITORS", monitors);
     }
 
-    int Read(string service, string monitor = "2701131777 52")
+    int Read(string service, string monitor = "2701131777 45.7")
     {
         File.WriteAllText(services, service);
         File.WriteAllText(monitors, monitor);
@@ -25,7 +25,7 @@ public class ThermalHelperTests
     [Fact]
     public void ReadsTheTemperatureTimesTen()
     {
-        Assert.Equal(520, Read("XTU3SERVICE Running"));
+        Assert.Equal(457, Read("XTU3SERVICE Running"));
     }
 
     [Fact]
@@ -33,7 +33,14 @@ public class ThermalHelperTests
     {
         Assert.Equal(0, Read("XTU3SERVICE Stopped"));
         Assert.Equal("XTU3SERVICE Running", File.ReadAllText(services).Trim());
-        Assert.Equal(520, helper.GetTemperatureData());
+        Assert.Equal(457, helper.GetTemperatureData());
+    }
+
+    [Fact]
+    public void ZeroOnceTheServiceIsGone()
+    {
+        Assert.Equal(457, Read("XTU3SERVICE Running"));
+        Assert.Equal(0, Read(""));
     }
 
     [Theory]
@@ -41,7 +48,7 @@ public class ThermalHelperTests
     [InlineData("XTU3SERVICE StartPending")]
     [InlineData("XTU3SERVICE Paused")]
     [InlineData("XTU3SERVICE Running", "1 52")]
-    public void ZeroWhenUnavailable(string service, string monitor = "2701131777 52")
+    public void ZeroWhenUnavailable(string service, string monitor = "2701131777 45.7")
     {
         Assert.Equal(0, Read(service, monitor));
     }
