@@ -28,12 +28,12 @@ namespace ThermalHelper
         {
             // Any call made while the service is not running returns zero, so callers cannot tell
             // a missing service from a failed read.
-            if (!QueryXTUStatus())
-            {
-                return 0;
-            }
-
             try {
+                if (!QueryXTUStatus())
+                {
+                    return 0;
+                }
+
                 var thermal = (int)(this.ocLibrary.MonitoringLib.GetValue(2701131777u) * 10);
                 return thermal;
             }

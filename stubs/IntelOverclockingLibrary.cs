@@ -13,6 +13,8 @@ namespace Intel.Overclocking.SDK
 
         public void Initialize()
         {
+            if (!File.Exists(Environment.GetEnvironmentVariable("STUB_MONITORS")))
+                throw new InvalidOperationException();
             this.MonitoringLib = new MonitoringLibrary();
         }
     }

@@ -24,6 +24,8 @@ namespace System.ServiceProcess
 
         public void Start()
         {
+            if (File.ReadLines(FileName).Contains(ServiceName + " Stopped Disabled"))
+                throw new InvalidOperationException();
             File.WriteAllLines(FileName, File.ReadAllLines(FileName)
                 .Select(l => l.Split(' ')[0] == ServiceName ? ServiceName + " Running" : l));
         }

@@ -43,10 +43,18 @@ public class ThermalHelperTests
         Assert.Equal(0, Read(""));
     }
 
+    [Fact]
+    public void ZeroWhenTheLibraryCannotInitialize()
+    {
+        Environment.SetEnvironmentVariable("STUB_MONITORS", monitors + ".missing");
+        Assert.Equal(0, Read("XTU3SERVICE Running"));
+    }
+
     [Theory]
     [InlineData("OTHER Running")]
     [InlineData("XTU3SERVICE StartPending")]
     [InlineData("XTU3SERVICE Paused")]
+    [InlineData("XTU3SERVICE Stopped Disabled")]
     [InlineData("XTU3SERVICE Running", "1 52")]
     public void ZeroWhenUnavailable(string service, string monitor = "2701131777 45.7")
     {
