@@ -24,9 +24,10 @@ namespace System.ServiceProcess
 
         public void Start()
         {
-            if (File.ReadLines(FileName).Contains(ServiceName + " Stopped Disabled"))
+            var lines = File.ReadAllLines(FileName);
+            if (lines.Contains(ServiceName + " Stopped Disabled"))
                 throw new InvalidOperationException();
-            File.WriteAllLines(FileName, File.ReadAllLines(FileName)
+            File.WriteAllLines(FileName, lines
                 .Select(l => l.Split(' ')[0] == ServiceName ? ServiceName + " Running" : l));
         }
     }
