@@ -34,8 +34,7 @@ namespace ThermalHelper
                     return 0;
                 }
 
-                var thermal = (int)(this.ocLibrary.MonitoringLib.GetValue(2701131777u) * 10);
-                return thermal;
+                return (int)(this.ocLibrary.MonitoringLib.GetValue(2701131777u) * 10);
             }
             catch (System.Exception)
             {
